@@ -98,14 +98,14 @@ namespace LabelSowftwarePackage
                 p1.StartInfo.FileName = @"SLPD220_Installer.exe";
                 // With the default shell execute, the installer is looked up in this working
                 // directory. A relative path resolves against this process's current directory.
-                p1.StartInfo.WorkingDirectory = @"WindowsDriver\D220\";
+                p1.StartInfo.WorkingDirectory = @"WindowsDriver\D220";
                 p1.StartInfo.Arguments = "";
                 p1.Start();
             }
             else if (cmbPrinterModel.SelectedItem.ToString() == "SLP-D223")
             {
                 p1.StartInfo.FileName = @"SLPD223_Installer.exe";
-                p1.StartInfo.WorkingDirectory = @"WindowsDriver\D223\";
+                p1.StartInfo.WorkingDirectory = @"WindowsDriver\D223";
                 p1.StartInfo.Arguments = "";
                 p1.Start();
             }
