@@ -93,7 +93,7 @@ namespace LabelSowftwarePackage
         {
             Process p1 = new Process();
 
-            if (cmbPrinterModel.SelectedItem.ToString() == "SLP-D220")
+            if (cmbPrinterModel.SelectedItem?.ToString() == "SLP-D220")
             {
                 p1.StartInfo.FileName = @"SLPD220_Installer.exe";
                 // With the default shell execute, the installer is looked up in this working
@@ -102,13 +102,14 @@ namespace LabelSowftwarePackage
                 p1.StartInfo.Arguments = "";
                 p1.Start();
             }
-            else if (cmbPrinterModel.SelectedItem.ToString() == "SLP-D223")
+            else if (cmbPrinterModel.SelectedItem?.ToString() == "SLP-D223")
             {
                 p1.StartInfo.FileName = @"SLPD223_Installer.exe";
                 p1.StartInfo.WorkingDirectory = @"WindowsDriver\D223";
                 p1.StartInfo.Arguments = "";
                 p1.Start();
             }
+            p1.Dispose();
         }
 
         private void ChooseModel_Load(object sender, EventArgs e)

@@ -104,6 +104,14 @@ public class Tests : IDisposable
                 ((Button)Find(form, "simpleButton1")).PerformClick();
             }
 
+            // No item selected, as after editing the text: OK starts nothing.
+            using (ChooseModel form = new ChooseModel())
+            {
+                form.Show();
+                ((ComboBox)Find(form, "cmbPrinterModel")).SelectedIndex = -1;
+                ((Button)Find(form, "simpleButton1")).PerformClick();
+            }
+
             for (int i = 0; i < 100 && !File.Exists(log); i++)
             {
                 Thread.Sleep(100);
